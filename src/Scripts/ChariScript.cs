@@ -3,6 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public partial class ChariScript : MonoBehaviour
 {
+    public float accel, gravity;
     public ChariScript()
     {
         accel=500;

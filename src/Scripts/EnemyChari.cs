@@ -3,6 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public partial class EnemyChari : MonoBehaviour
 {
+    private Vector3 rot, fwd, moveDirection;
     public EnemyChari()
     {
     }

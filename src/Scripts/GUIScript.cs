@@ -3,6 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public partial class GUIScript : MonoBehaviour
 {
+    public Texture map, dot;
+    private Vector3 p;
     public GUIScript()
     {
     }

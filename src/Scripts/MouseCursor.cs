@@ -4,6 +4,7 @@ using UnityEngine;
 [System.Serializable]
 public partial class MouseCursor : MonoBehaviour
 {
+    private bool wasLocked;
     public MouseCursor()
     {
     }

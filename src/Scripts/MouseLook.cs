@@ -3,6 +3,10 @@ using UnityEngine;
 [System.Serializable]
 public partial class MouseLook : MonoBehaviour
 {
+    public GameObject cam;
+    public float sensiX, sensiY, minX, maxX, minY, maxY;
+    private float rotationX, rotationY;
+    private Quaternion originalRotation;
     public MouseLook()
     {
         sensiX=5;
