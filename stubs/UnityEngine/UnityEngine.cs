@@ -12,10 +12,10 @@ public record struct Vector3(float x, float y, float z)
     public static Vector3 up => new(0, 1, 0);
     public static Vector3 left => new(-1, 0, 0);
     internal N.Vector3 V => new(x, y, z);
-    public static implicit operator Vector3(N.Vector3 v) => new(v.X, v.Y, v.Z);
-    public static Vector3 operator +(Vector3 a, Vector3 b) => a.V + b.V;
-    public static Vector3 operator -(Vector3 a, Vector3 b) => a.V - b.V;
-    public static Vector3 operator *(Vector3 a, float d) => a.V * d;
+    internal static Vector3 Of(N.Vector3 v) => new(v.X, v.Y, v.Z);
+    public static Vector3 operator +(Vector3 a, Vector3 b) => Of(a.V + b.V);
+    public static Vector3 operator -(Vector3 a, Vector3 b) => Of(a.V - b.V);
+    public static Vector3 operator *(Vector3 a, float d) => Of(a.V * d);
     public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
 }
 public record struct Quaternion(float x, float y, float z, float w)
@@ -27,7 +27,7 @@ public record struct Quaternion(float x, float y, float z, float w)
     internal Quaternion inverse => new(-x, -y, -z, w);
     public static Quaternion AngleAxis(float angle, Vector3 axis) => Of(N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis.V), angle * Radian));
     public static Quaternion operator *(Quaternion a, Quaternion b) => Of(a.Q * b.Q);
-    public static Vector3 operator *(Quaternion q, Vector3 v) => N.Vector3.Transform(v.V, q.Q);
+    public static Vector3 operator *(Quaternion q, Vector3 v) => Vector3.Of(N.Vector3.Transform(v.V, q.Q));
     public Vector3 eulerAngles => new(Degrees(MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))), Degrees(MathF.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))), Degrees(MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
     static float Degrees(float radians) => (radians / Radian + 360) % 360;
 }
