@@ -77,8 +77,8 @@ public class Tests
     public void MouseLook()
     {
         Host.Frame("Mouse X=10, Mouse Y=100");
-        Assert.Equal("(300.00, 50.00, 0.00)", Euler("Camera"));
-        Host.Frame("click, Mouse X=10");
+        Assert.Equal("(0.00, 0.00, 0.00)", Euler("Camera"));
+        Host.Frame("click, Mouse X=10, Mouse Y=100");
         Assert.Equal("(300.00, 50.00, 0.00)", Euler("Camera"));
     }
     [Fact]

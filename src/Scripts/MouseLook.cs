@@ -22,7 +22,7 @@ public partial class MouseLook : MonoBehaviour
     }
     public virtual void Update()
     {
-        if (Screen.lockCursor==true){
+        if (Screen.lockCursor==false){
             return;
         }
         rotationX+=Input.GetAxis("Mouse X")*sensiX;
