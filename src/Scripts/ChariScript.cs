@@ -13,9 +13,7 @@ public partial class ChariScript : MonoBehaviour
     {	
         //CenterOfMass can be Player's center of gravity
         //however,in this script, it looks for the object named CenterOfMass in a Player Object
-        Vector3 centerOfMass;
-        centerOfMass = transform.Find("CenterOfMass").transform.localPosition;
-        rigidbody.centerOfMass = centerOfMass;
+        rigidbody.centerOfMass = transform.Find("CenterOfMass").transform.localPosition;
         rigidbody.maxAngularVelocity = 5;
     }
 	
